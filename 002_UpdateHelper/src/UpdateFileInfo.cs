@@ -1,0 +1,16 @@
+namespace UpdateHelper
+{
+    public struct UpdateFileInfo
+    {
+        public readonly string Path;
+        public readonly string URL;
+        public readonly string MD5;
+
+        public UpdateFileInfo(string path, string url, string md5)
+        {
+            Path = path;
+            URL = url;
+            MD5 = md5;
+        }
+    }
+}
