@@ -171,9 +171,9 @@ namespace FelicaTest
             // _id is kept from this call because ForcePunchIn receives only the ID and does not
             // re-read the typed credentials.
             res = PunchSystem.PunchInByPassword(id_input.Text, pass_input.Text, out name, out _id);
-            // In this flow AlreadyPunchedIn means an off-shift clock-in that needs confirmation.
-            // It returns early, so PunchResultProc never shows it as an error here.
-            if (res == PunchingResult.AlreadyPunchedIn)
+            // NoShift means an off-shift clock-in that needs confirmation. It returns early, so
+            // PunchResultProc never shows it as an error here.
+            if (res == PunchingResult.NoShift)
             {
                 if (DialogResult.Yes == YesNoBox.Show(string.Format(Resources.CONFIRM_NONSHIFT_PUNCH, name), Resources.PASSWORD_PUNCH_IN, GlobalColors.PunchIn))
                 {

@@ -14,6 +14,7 @@ namespace FelicaTest
         PunchOutSucceeded = 3,
         RestStartSucceeded = 4,
         RestEndSucceeded = 5,
+        ForceSucceeded = 6,
         NotRegistered = 10,
         AuthenticationFailed = 11,
         AlreadyPunchedIn = 12,
@@ -21,6 +22,9 @@ namespace FelicaTest
         AlreadyResting = 14,
         NotResting = 15,
         CannotPunchOutWhileResting = 16,
+        ReservedAuthFailed = 17,
+        NeedBranchSelection = 20,
+        InvalidRequest = 21,
         TooManyRests = 255,
         Failed = 100
     };
@@ -82,6 +86,7 @@ namespace FelicaTest
     [Flags]
     public enum PunchSystemFeatures
     {
+        None = 0,
         Restable = 0b0000_0001
     };
     public enum LaunchResult

@@ -282,7 +282,7 @@ namespace FelicaTest
         // forced punch goes to the same card holder.
         result = PunchSystem.PunchInByIDm(CardUtil.ReadIDm(), out name, out _id);
 
-        if (result == PunchingResult.NeedForceConfirmation)
+        if (result == PunchingResult.NoShift)
         {
           // Declining a non-shift punch must cancel the pending punch, or it would be left open.
           if (DialogResult.Yes != YesNoBox.Show(String.Format(Properties.Resources.CONFIRM_NONSHIFT_PUNCH, name), Properties.Resources.CARD_PUNCH_IN, GlobalColors.PunchIn))

@@ -95,7 +95,7 @@ namespace FelicaTest
 
             // Only clock-ins (punch_type 0, as int or string) are held. first already carries any
             // chosen branch_id, so Confirm goes to the same branch.
-            if (Convert.ToInt32(res["code"]) == (int) PunchingResult.NeedConfirmation &&
+            if (Convert.ToInt32(res["code"]) == (int) PunchingResult.NoShift &&
                 Convert.ToInt32(first["punch_type"]) == 0)
             {
                 pending = new Dictionary<string, object>(first);

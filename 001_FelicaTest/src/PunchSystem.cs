@@ -171,7 +171,7 @@ namespace FelicaTest
             var res = ExecRpc(REGISTER_CERTIFY_V2, req);
             object confirmation;
             // The confirmation token is kept only when the code is success.
-            if (Convert.ToInt32(res["code"]) == (int) RegistrationAuthResult.Succeeded &&
+            if (Convert.ToInt32(res["code"]) == (int) RegistrationAuthResult.Success &&
                 res.TryGetValue("confirmation_token", out confirmation))
                 registrationConfirmation = confirmation as string;
             return (RegistrationAuthResult) (long) res["code"];
@@ -269,9 +269,9 @@ namespace FelicaTest
             // A missing or non-zero code is reported only as InvalidToken; the server's own code
             // is not passed on.
             if (!res.ContainsKey("code")) // did we login correctly?
-                return new Dictionary<string, object> {{"code", (long) LaunchResult.InvalidToken}};
+                return new Dictionary<string, object> {{"code", (long) LaunchResult.TokenInvalid}};
             if ((int) (long) res["code"] != 0) // was there an error?
-                return new Dictionary<string, object> {{"code", (long) LaunchResult.InvalidToken}};
+                return new Dictionary<string, object> {{"code", (long) LaunchResult.TokenInvalid}};
             if (res.ContainsKey("permanentToken")) newToken = (string) res["permanentToken"];
             return res;
         }
