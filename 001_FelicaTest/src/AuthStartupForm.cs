@@ -28,6 +28,9 @@ namespace FelicaTest {
             TableLayoutPanel root = new TableLayoutPanel { Dock = DockStyle.Fill, Padding = new Padding(12), ColumnCount = 2, RowCount = 8 };
             root.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200.0f));
             root.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100.0f));
+            for (int row = 0; row < root.RowCount; row++) {
+                root.RowStyles.Add(row == 6 ? new RowStyle(SizeType.Percent, 100.0f) : new RowStyle(SizeType.AutoSize));
+            }
             root.Controls.Add(new Label {
                 Text = Text,
                 Font = titleFont,

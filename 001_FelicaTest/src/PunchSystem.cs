@@ -43,7 +43,7 @@ namespace FelicaTest
         /// <summary>
         /// Permanent login and relogin always use this address; --baseUrl does not change it.
         /// </summary>
-        private static readonly string WinLogin = "https://payment.example/winlogin/";
+        private static string WinLogin => Properties.Settings.Default.WinLoginUrl;
 
         private static readonly string PUNCH_V2 = "punch";
 

@@ -12,5 +12,14 @@ namespace FelicaTest.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://payment.example/winlogin/")]
+        public string WinLoginUrl {
+            get {
+                return ((string)(this["WinLoginUrl"]));
+            }
+        }
     }
 }
