@@ -16,9 +16,13 @@ export LD_LIBRARY_PATH="$root/stubs/winmm${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 kiosk="$root/001_FelicaTest/bin/Debug/net48"
 sed -i "s#<value>[^<]*/winlogin/</value>#<value>http://127.0.0.1:$port/winlogin/</value>#" "$kiosk/ARROW.exe.config"
 
-mono "$root/stubs/Server/bin/Debug/net48/StandInServer.exe" --port "$port" &
-server=$!
-trap 'kill $server 2>/dev/null || true' EXIT
-for _ in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.2; done
+# A server already answering on the port (started by hand) is used as it is and left running.
+up() { (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; }
+if ! up; then
+  mono "$root/stubs/Server/bin/Debug/net48/StandInServer.exe" --port "$port" &
+  server=$!
+  trap 'kill $server 2>/dev/null || true' EXIT
+  for _ in $(seq 50); do up && break; sleep 0.2; done
+fi
 
 mono "$kiosk/ARROW.exe" --baseUrl "http://127.0.0.1:$port/punch/"

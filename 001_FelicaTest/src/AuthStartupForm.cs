@@ -23,7 +23,7 @@ namespace FelicaTest {
             MaximizeBox = false;
             BackColor = Color.White;
             Font = bodyFont;
-            ClientSize = new Size(640, 480);
+            ClientSize = new Size(640, 420);
 
             TableLayoutPanel root = new TableLayoutPanel { Dock = DockStyle.Fill, Padding = new Padding(12), ColumnCount = 2, RowCount = 8 };
             root.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200.0f));
