@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using FelicaTest;
+using Xunit;
+using Helper = UpdateHelper.UpdatePresenter;
+
+public class UpdateTests
+{
+    [Fact]
+    public void J1_StartReachesTheServerAndNeedsNoUpdateAtItsOwnVersion()
+    {
+        using (new StandIn())
+        {
+            Assert.Equal("1.0.0", UpdateSystem.FetchRequiredVersion().ToString());
+            Assert.Equal("1.0.0", UpdatePresenter.GetCurrentVersion());
+            Assert.False(UpdatePresenter.ExecUpdateCheck());
+        }
+    }
+
+    [Fact]
+    public void J4_TheHelperInstallsTheReleaseThatTheKioskFetched()
+    {
+        using (var env = new StandIn(StandIn.Seed.Replace(@"""latest"": ""1.0.0""", @"""latest"": ""1.0.1""")))
+        {
+            var release = Directory.CreateDirectory(Path.Combine(env.Dir, "releases", "1.0.1", "sub")).Parent.FullName;
+            File.WriteAllText(Path.Combine(release, "sub", "new.txt"), "1.0.1");
+            var latest = UpdateSystem.FetchLatestVersion();
+            Assert.True(latest > UpdateVersionInfo.FromVersionString(UpdatePresenter.GetCurrentVersion()));
+
+            var info = Path.Combine(env.Dir, "info.json");
+            typeof(UpdatePresenter).GetMethod("WriteUpdateInfo", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] {info, UpdateSystem.FetchFileInfo(latest.ToString()).ToList()});
+            var program = Directory.CreateDirectory(Path.Combine(env.Dir, "program", "sub")).Parent.FullName;
+            Helper.ProgramDirectory = program;
+            Helper.InfoFilePath = info;
+            Helper.Exec();
+
+            Assert.Equal("1.0.1", File.ReadAllText(Path.Combine(program, "sub", "new.txt")));
+        }
+    }
+
+    [Fact]
+    public void HelperLeavesEqualFilesAndWritesNothingOutsideItsFolder()
+    {
+        var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        var program = Directory.CreateDirectory(Path.Combine(dir, "program")).FullName;
+        File.WriteAllText(Path.Combine(program, "same.txt"), "same");
+        File.WriteAllText(Path.Combine(dir, "source.txt"), "new");
+        string md5;
+        using (var hash = MD5.Create())
+            md5 = BitConverter.ToString(hash.ComputeHash(File.ReadAllBytes(Path.Combine(program, "same.txt")))).Replace("-", "");
+        var source = new Uri(Path.Combine(dir, "source.txt")).AbsoluteUri;
+        File.WriteAllText(Path.Combine(dir, "info.json"),
+            "[{\"path\":\"same.txt\",\"url\":\"http://127.0.0.1:9/none\",\"md5\":\"" + md5 + "\"}," +
+            "{\"path\":\"../outside.txt\",\"url\":\"" + source + "\",\"md5\":\"0\"}]");
+        Helper.ProgramDirectory = program;
+        Helper.InfoFilePath = Path.Combine(dir, "info.json");
+
+        Helper.Exec();
+
+        Assert.Equal("same", File.ReadAllText(Path.Combine(program, "same.txt")));
+        Assert.False(File.Exists(Path.Combine(dir, "outside.txt")));
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void TheKioskEmbedsTheHelperOfTheSameBuild()
+    {
+        Assert.Equal(File.ReadAllBytes(typeof(Helper).Assembly.Location), FelicaTest.Properties.Resources.UpdateHelper);
+    }
+}
