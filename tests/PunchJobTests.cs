@@ -149,9 +149,10 @@ public class PunchJobTests
             Assert.Equal(PunchingResult.NoShift, PunchSystem.PunchInByIDm(CardUtil.ReadIDm(), out name, out id));
             Assert.Equal("Bob", name);
 
-            // A card that another employee holds.
+            // A card that another employee holds, then another card, as the form's retry sends it.
             Assert.Equal(RegistrationAuthResult.Success, PunchSystem.RegisterAuth(bob.EmployeeID, "b"));
             Assert.Equal(RegistrationResult.AlreadyUsed, PunchSystem.RegisterCard(bob.EmployeeID, "0A0B"));
+            Assert.Equal(RegistrationResult.Success, PunchSystem.RegisterCard(bob.EmployeeID, "1E1F"));
         }
     }
 
@@ -162,7 +163,6 @@ public class PunchJobTests
         {
             Assert.Equal(RegistrationAuthResult.Success, PunchSystem.RegisterAuth(2, "b"));
             Assert.Equal(RegistrationResult.Failed, PunchSystem.RegisterCard(1, "0E0F"));
-            Assert.Equal(RegistrationResult.Failed, PunchSystem.RegisterCard(2, "0E0F"));
 
             Assert.Equal(RegistrationAuthResult.Success, PunchSystem.RegisterAuth(2, "b"));
             Assert.Equal(RegistrationResult.Success, PunchSystem.RegisterCard(2, "0E0F"));

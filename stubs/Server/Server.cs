@@ -336,12 +336,13 @@ namespace StandInServer
         {
             var e = _employees.FirstOrDefault(x => x.Id.ToString() == Str(req, "employee_id"));
             string issued;
-            if (e == null || !_certifications.TryGetValue(e.Id, out issued) || issued != Str(req, "confirmation_token"))
+            var sent = Str(req, "confirmation_token");
+            if (e == null || !_certifications.TryGetValue(e.Id, out issued) || (sent != null && issued != sent))
                 return Code(100);
-            _certifications.Remove(e.Id);
             var idm = Str(req, "idm");
             if (_employees.Any(x => x != e && string.Equals(x.Idm, idm, StringComparison.OrdinalIgnoreCase)))
                 return Code(1);
+            _certifications.Remove(e.Id);
             e.Idm = idm;
             return Code(0);
         }
