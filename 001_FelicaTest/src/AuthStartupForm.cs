@@ -13,7 +13,7 @@ namespace FelicaTest {
         private readonly TextBox branchCode = new TextBox { Dock = DockStyle.Fill };
         private readonly TextBox mail = new TextBox { Dock = DockStyle.Fill };
         private readonly TextBox password = new TextBox { Dock = DockStyle.Fill, UseSystemPasswordChar = true };
-        private readonly CheckBox permanent = new CheckBox { Text = "ログインしたままにする", Dock = DockStyle.Fill };
+        private readonly CheckBox permanent = new CheckBox { Text = "ログインしたままにする", Dock = DockStyle.Fill, AutoSize = true };
         private readonly Label message = new Label { Dock = DockStyle.Fill, ForeColor = GlobalColors.CardRed, TextAlign = ContentAlignment.MiddleCenter };
 
         public AuthStartupForm() {
