@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,6 +40,25 @@ public class UpdateTests
             Helper.Exec();
 
             Assert.Equal("1.0.1", File.ReadAllText(Path.Combine(program, "sub", "new.txt")));
+
+            // Content that does not match its MD5, or a download that fails, leaves the file as it
+            // was, and the helper's window tells of the failure.
+            var url = UpdateSystem.FetchFileInfo("1.0.1").Single().URL;
+            Exception error = null;
+            foreach (var source in new[] {url, url + ".missing"})
+            {
+                File.WriteAllText(Path.Combine(program, "sub", "new.txt"), "old");
+                File.WriteAllText(info, "[{\"path\":\"sub/new.txt\",\"url\":\"" + source + "\",\"md5\":\"0\"}]");
+                error = Record.Exception(() => Helper.Exec());
+                Assert.NotNull(error);
+                Assert.Equal("old", File.ReadAllText(Path.Combine(program, "sub", "new.txt")));
+            }
+            using (var form = new UpdateHelper.Main())
+            {
+                typeof(UpdateHelper.Main).GetMethod("backgroundWorker1_RunWorkerCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] {null, new RunWorkerCompletedEventArgs(null, error, false)});
+                Assert.StartsWith("更新に失敗しました", form.Controls.Find("message_label", false)[0].Text);
+            }
         }
     }
 

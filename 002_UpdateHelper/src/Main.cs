@@ -38,8 +38,8 @@ namespace UpdateHelper
                 (int)(Height * scale));
             Size = size;
             
-            var left = (screen.Bounds.Width - size.Width) / 2;
-            var top = (screen.Bounds.Height - size.Height) / 2;
+            var left = screen.Bounds.Left + (screen.Bounds.Width - size.Width) / 2;
+            var top = screen.Bounds.Top + (screen.Bounds.Height - size.Height) / 2;
             Location = new System.Drawing.Point(left, top);
         }
 
@@ -78,7 +78,9 @@ namespace UpdateHelper
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             EnableButton();
-            message_label.Text = "完了しました。OKを押して再起動します。";
+            message_label.Text = e.Error == null
+                ? "完了しました。OKを押して再起動します。"
+                : "更新に失敗しました。OKを押して再起動します。";
         }
     }
 }

@@ -41,9 +41,21 @@ namespace UpdateHelper
             if (!IsInsideProgramDirectory(path)) return;
             if (info.MD5.ToLower() != CalcMD5(path))
             {
-                using (var client = new WebClient())
+                // 一時ファイルに落とし、MD5が一致したときだけ置き換える
+                var download = path + ".download";
+                try
                 {
-                    client.DownloadFile(info.URL, path);
+                    using (var client = new WebClient())
+                    {
+                        client.DownloadFile(info.URL, download);
+                    }
+                    if (info.MD5.ToLower() != CalcMD5(download))
+                        throw new InvalidDataException("MD5 mismatch: " + info.Path);
+                    File.Copy(download, path, true);
+                }
+                finally
+                {
+                    File.Delete(download);
                 }
             }
         }
@@ -58,7 +70,6 @@ namespace UpdateHelper
 
         static string CalcMD5(string path)
         {
-            var md5 = MD5.Create();
             if (!File.Exists(path)) return string.Empty;
 
             byte[] bytes;
@@ -67,9 +78,12 @@ namespace UpdateHelper
                 bytes = new byte[(new FileInfo(path)).Length];
                 stream.Read(bytes, 0, bytes.Length);
             }
-            return System.BitConverter.ToString(md5.ComputeHash(bytes))
-                .Replace("-", string.Empty)
-                .ToLower();
+            using (var md5 = MD5.Create())
+            {
+                return System.BitConverter.ToString(md5.ComputeHash(bytes))
+                    .Replace("-", string.Empty)
+                    .ToLower();
+            }
         }
     }
 }
