@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using FelicaTest;
 using Xunit;
 
@@ -154,6 +156,71 @@ public class PunchJobTests
             Assert.Equal(RegistrationResult.AlreadyUsed, PunchSystem.RegisterCard(bob.EmployeeID, "0A0B"));
             Assert.Equal(RegistrationResult.Success, PunchSystem.RegisterCard(bob.EmployeeID, "1E1F"));
         }
+    }
+
+    [Fact]
+    public void J9_NoToTheOverwriteQuestionGoesBackToThePasswordInput()
+    {
+        using (new StandIn().LoggedIn())
+        {
+            var result = DialogResult.Abort;
+            System.Drawing.Point before = default, after = default;
+            OnUiThread(() => {
+                using (var form = new CardRegisterAuthForm(1, "Ann", true))
+                using (var answer = new Timer {Interval = 100})
+                {
+                    answer.Tick += (sender, args) => {
+                        foreach (var box in Application.OpenForms.OfType<YesNoBox>().ToList())
+                            ((Button) box.Controls.Find("no_btn", true)[0]).PerformClick();
+                    };
+                    form.Shown += (sender, args) => {
+                        form.Controls.Find("pass_input", true)[0].Text = "a";
+                        before = form.Location;
+                        answer.Start();
+                        ((Button) form.Controls.Find("auth_btn", true)[0]).PerformClick();
+                        result = form.DialogResult;
+                        after = form.Location;
+                        form.Close();
+                    };
+                    form.ShowDialog();
+                }
+            });
+            Assert.Equal(DialogResult.None, result);
+            Assert.Equal(before, after);
+        }
+    }
+
+    [Fact]
+    public void J9_AFailedRegistrationStaysInViewUntilItsCloseTimer()
+    {
+        DialogResult atError = DialogResult.Abort, result = DialogResult.Abort;
+        OnUiThread(() => {
+            using (var form = new CardRegistrationForm(2, "Bob"))
+            {
+                form.Shown += (sender, args) => {
+                    typeof(CardRegistrationForm).GetMethod("ExitWithError", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    atError = form.DialogResult;
+                };
+                result = form.ShowDialog();
+            }
+        });
+        Assert.Equal(DialogResult.None, atError);
+        Assert.Equal(DialogResult.No, result);
+    }
+
+    /// <summary>Runs the action on a UI thread of its own and waits for it.</summary>
+    private static void OnUiThread(Action action)
+    {
+        Exception error = null;
+        var thread = new System.Threading.Thread(() => {
+            try { action(); }
+            catch (Exception e) { error = e; }
+        });
+        thread.SetApartmentState(System.Threading.ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+        Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+        Assert.Null(error);
     }
 
     [Fact]

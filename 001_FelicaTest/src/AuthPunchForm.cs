@@ -347,8 +347,8 @@ namespace FelicaTest
             Size newsize = new Size((int)(Width * scale), (int)(Height * scale));
             Size = newsize;
 
-            int x = (screen.Bounds.Width - newsize.Width) / 2;
-            int y = (screen.Bounds.Height - newsize.Height) / 2;
+            int x = screen.Bounds.Left + (screen.Bounds.Width - newsize.Width) / 2;
+            int y = screen.Bounds.Top + (screen.Bounds.Height - newsize.Height) / 2;
 
             Location = new System.Drawing.Point(x, y);
         }

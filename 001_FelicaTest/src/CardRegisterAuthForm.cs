@@ -87,8 +87,8 @@ namespace FelicaTest
             var newsize = new Size((int)(Width*ratio), (int)(Height*ratio));
             Size = newsize;
             // Centres the window within the full screen bounds, taskbar area included.
-            var x = (screen.Bounds.Width - newsize.Width) / 2;
-            var y = (screen.Bounds.Height - newsize.Height) / 2;
+            var x = screen.Bounds.Left + (screen.Bounds.Width - newsize.Width) / 2;
+            var y = screen.Bounds.Top + (screen.Bounds.Height - newsize.Height) / 2;
             Location = new Point(x, y);
         }
 
@@ -139,8 +139,16 @@ namespace FelicaTest
                 case RegistrationAuthResult.Success:
                     // This form stays open behind the modal registration dialog, so it is moved
                     // out of view while that dialog runs.
-                    Location = new Point(2000, 2000);  // フォームを見えない場所へ
+                    var location = Location;
+                    Location = new Point(SystemInformation.VirtualScreen.Right, SystemInformation.VirtualScreen.Bottom);  // フォームを見えない場所へ
                     DialogResult = OpenRegistrationForm();
+                    if (DialogResult == DialogResult.None)
+                    {
+                        // いいえなら入力画面に戻る
+                        Location = location;
+                        ShowMessage(string.Format(Resources.AUTH_PASS_INSTRUCTION, _name));
+                        break;
+                    }
                     Close();
                     break;
                 case RegistrationAuthResult.AuthenticationFailed:
@@ -181,10 +189,12 @@ namespace FelicaTest
                 }
             }
             // はいならRegisterCardフォームを開く
-            var form = new CardRegistrationForm(_id, _name);
             // Blocks until the registration dialog closes, then hands its result back as this
             // form's result.
-            return form.ShowDialog();
+            using (var form = new CardRegistrationForm(_id, _name))
+            {
+                return form.ShowDialog();
+            }
         }
     }
 }

@@ -61,6 +61,7 @@ namespace FelicaTest
                         BackColor = GlobalColors.CardRedBG;
                         register_btn.Text = Resources.CLOSE;
                         isClosing = true;
+                        timer1.Stop();
                         break;
                     // The form stays open, so the employee can tap a different card and press
                     // again.
@@ -69,7 +70,7 @@ namespace FelicaTest
                         break;
                     case RegistrationResult.Failed:
                         ShowError(Resources.ERROR_UNEXPECTED);
-                        // Sets No as the result and starts close_timer, whose tick closes the
+                        // Starts close_timer, whose tick sets No as the result, which closes the
                         // form.
                         ExitWithError();
                         break;
@@ -155,7 +156,6 @@ namespace FelicaTest
         /// </summary>
         private void ExitWithError()
         {
-            DialogResult = DialogResult.No;
             close_timer.Enabled = true;
         }
 
@@ -211,13 +211,14 @@ namespace FelicaTest
             var ratio = (screen.Bounds.Height * 0.5f) / Height;
             var newsize = new Size((int)(Width * ratio), (int)(Height * ratio));
             Size = newsize;
-            var x = (screen.Bounds.Width - newsize.Width) / 2;
-            var y = (screen.Bounds.Height - newsize.Height) / 2;
+            var x = screen.Bounds.Left + (screen.Bounds.Width - newsize.Width) / 2;
+            var y = screen.Bounds.Top + (screen.Bounds.Height - newsize.Height) / 2;
             Location = new Point(x, y);
         }
 
         private void close_timer_Tick(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.No;
             Close();
         }
     }

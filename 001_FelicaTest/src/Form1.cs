@@ -467,11 +467,12 @@ namespace FelicaTest
     /// </summary>
     private void ShowAuthForm(PunchType type)
     {
-      AuthPunchForm form = new AuthPunchForm(type);
-
-      if (form.ShowDialog() == DialogResult.No)
+      using (AuthPunchForm form = new AuthPunchForm(type))
       {
-        ExitWithError();
+        if (form.ShowDialog() == DialogResult.No)
+        {
+          ExitWithError();
+        }
       }
     }
 
@@ -495,11 +496,12 @@ namespace FelicaTest
       }
       else
       {
-        CardRegistrationListForm form = new CardRegistrationListForm(listData);
-
-        if (form.ShowDialog() == DialogResult.No)
+        using (CardRegistrationListForm form = new CardRegistrationListForm(listData))
         {
-          ExitWithError();
+          if (form.ShowDialog() == DialogResult.No)
+          {
+            ExitWithError();
+          }
         }
       }
 

@@ -35,8 +35,8 @@ namespace FelicaTest
             var newSize = new System.Drawing.Size((int)(Width * ratio), (int)(Height * ratio));
             this.Size = newSize;
 
-            var x = (screenBounds.Width - newSize.Width) / 2;
-            var y = (screenBounds.Height - newSize.Height) / 2;
+            var x = screenBounds.Left + (screenBounds.Width - newSize.Width) / 2;
+            var y = screenBounds.Top + (screenBounds.Height - newSize.Height) / 2;
             this.Location = new System.Drawing.Point(x, y);
         }
 
@@ -62,9 +62,11 @@ namespace FelicaTest
         /// </summary>
         public static DialogResult Show(string message)
         {
-            var f = new OKBox();
-            f.message_label.Text = message;
-            return f.ShowDialog();
+            using (var f = new OKBox())
+            {
+                f.message_label.Text = message;
+                return f.ShowDialog();
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -52,8 +52,8 @@ namespace FelicaTest
             float ratio = Screen.FromControl(this).Bounds.Height * 0.4f / Height;
             Size newSize = new Size((int)(Width * ratio), (int)(Height * ratio));
             Size = newSize;
-            int ltx = (Screen.FromControl(this).Bounds.Width - newSize.Width) / 2;
-            int lty = (Screen.FromControl(this).Bounds.Height - newSize.Height) / 2;
+            int ltx = Screen.FromControl(this).Bounds.Left + (Screen.FromControl(this).Bounds.Width - newSize.Width) / 2;
+            int lty = Screen.FromControl(this).Bounds.Top + (Screen.FromControl(this).Bounds.Height - newSize.Height) / 2;
             Location = new Point(ltx, lty);
         }
 

@@ -67,8 +67,8 @@ namespace FelicaTest
             float ratio = Screen.FromControl(this).Bounds.Height * ABT_FULL_SIZE_RATIO / Height;
             System.Drawing.Size newSize = new System.Drawing.Size((int)(Width * ratio), (int)(Height * ratio));
             Size = newSize;
-            int ltx = (Screen.FromControl(this).Bounds.Width - newSize.Width) / 2;
-            int lty = (Screen.FromControl(this).Bounds.Height - newSize.Height) / 2;
+            int ltx = Screen.FromControl(this).Bounds.Left + (Screen.FromControl(this).Bounds.Width - newSize.Width) / 2;
+            int lty = Screen.FromControl(this).Bounds.Top + (Screen.FromControl(this).Bounds.Height - newSize.Height) / 2;
             Location = new System.Drawing.Point(ltx, lty);
         }
 
@@ -99,12 +99,13 @@ namespace FelicaTest
         /// <returns>はいが選択された場合はDialogResult.Yes　いいえが選択された場合はDialogResult.No</returns>
         public static DialogResult Show(string message, string caption, System.Drawing.Color color)
         {
-            YesNoBox form = new YesNoBox();
-            form.message_label.Text = message;
-            form.caption_label.Text = caption;
-            form.message_label.ForeColor = color;
-            form.caption_label.BackColor = color;
-            return form.ShowDialog();
+            using (YesNoBox form = new YesNoBox()) {
+                form.message_label.Text = message;
+                form.caption_label.Text = caption;
+                form.message_label.ForeColor = color;
+                form.caption_label.BackColor = color;
+                return form.ShowDialog();
+            }
         }
 
         #region イベント名ドリブン
