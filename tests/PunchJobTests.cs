@@ -165,7 +165,7 @@ public class PunchJobTests
         {
             var result = DialogResult.Abort;
             System.Drawing.Point before = default, after = default;
-            OnUiThread(() => {
+            StandIn.OnUiThread(() => {
                 using (var form = new CardRegisterAuthForm(1, "Ann", true))
                 using (var answer = new Timer {Interval = 100})
                 {
@@ -194,7 +194,7 @@ public class PunchJobTests
     public void J9_AFailedRegistrationStaysInViewUntilItsCloseTimer()
     {
         DialogResult atError = DialogResult.Abort, result = DialogResult.Abort;
-        OnUiThread(() => {
+        StandIn.OnUiThread(() => {
             using (var form = new CardRegistrationForm(2, "Bob"))
             {
                 form.Shown += (sender, args) => {
@@ -206,21 +206,6 @@ public class PunchJobTests
         });
         Assert.Equal(DialogResult.None, atError);
         Assert.Equal(DialogResult.No, result);
-    }
-
-    /// <summary>Runs the action on a UI thread of its own and waits for it.</summary>
-    private static void OnUiThread(Action action)
-    {
-        Exception error = null;
-        var thread = new System.Threading.Thread(() => {
-            try { action(); }
-            catch (Exception e) { error = e; }
-        });
-        thread.SetApartmentState(System.Threading.ApartmentState.STA);
-        thread.IsBackground = true;
-        thread.Start();
-        Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
-        Assert.Null(error);
     }
 
     [Fact]

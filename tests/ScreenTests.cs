@@ -27,14 +27,10 @@ public class ScreenTests
     public void J13_TheResultWindowClosesByItself()
     {
         var shown = false;
-        var thread = new Thread(() => {
+        StandIn.OnUiThread(() => {
             PunchResultForm.Show("Ann", Resources.CARD_PUNCH_IN, GlobalColors.PunchIn, GlobalColors.PunchInBG);
             shown = true;
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.IsBackground = true;
-        thread.Start();
-        Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
         Assert.True(shown);
     }
 }

@@ -57,6 +57,21 @@ public sealed class StandIn : IDisposable
         Environment.SetEnvironmentVariable("FELICA_READER", reader);
     }
 
+    /// <summary>Runs the action on a UI thread of its own and waits for it.</summary>
+    public static void OnUiThread(Action action)
+    {
+        Exception error = null;
+        var thread = new System.Threading.Thread(() => {
+            try { action(); }
+            catch (Exception e) { error = e; }
+        });
+        thread.SetApartmentState(System.Threading.ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+        Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+        Assert.Null(error);
+    }
+
     public void Dispose()
     {
         Server.Dispose();
