@@ -13,7 +13,7 @@ dotnet build "$root/FelicaTest.sln" -nologo -v q
 gcc -shared -fPIC -o "$root/stubs/winmm/libwinmm.so" "$root/stubs/winmm/winmm.c"
 export LD_LIBRARY_PATH="$root/stubs/winmm${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 
-kiosk="$root/001_FelicaTest/bin/Debug/net48"
+kiosk="$root/FelicaTest/bin/Debug/net48"
 sed -i "s#<value>[^<]*/winlogin/</value>#<value>http://127.0.0.1:$port/winlogin/</value>#" "$kiosk/ARROW.exe.config"
 
 # A server already answering on the port (started by hand) is used as it is and left running.
