@@ -96,7 +96,7 @@ namespace FelicaTest
             // Only clock-ins (punch_type 0, as int or string) are held. first already carries any
             // chosen branch_id, so Confirm goes to the same branch.
             if (Convert.ToInt32(res["code"]) == (int) PunchingResult.NoShift &&
-                Convert.ToInt32(first["punch_type"]) == 0)
+                Convert.ToInt32(first["punch_type"]) == (int) PunchType.PunchIn)
             {
                 pending = new Dictionary<string, object>(first);
                 pendingEmployee = Convert.ToInt32(res["employee_id"]);
@@ -123,7 +123,7 @@ namespace FelicaTest
 
             // Resends the held request with employee_id added and punch_type replaced by 4.
             request["employee_id"] = employeeId;
-            request["punch_type"] = 4;
+            request["punch_type"] = (int) PunchType.OutOfShiftPunchIn;
             return send(request);
         }
     }

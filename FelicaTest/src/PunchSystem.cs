@@ -231,7 +231,7 @@ namespace FelicaTest
             CancelPendingPunch();
             registrationConfirmation = null;
             var ret = (int) (long) resObj["code"];
-            if (ret == 0)
+            if (ret == (int) LaunchResult.Success)
             {
                 // On failure the previous token stays. SupportedFeatures keeps its old value when
                 // break_type is absent.
@@ -270,7 +270,7 @@ namespace FelicaTest
             // is not passed on.
             if (!res.ContainsKey("code")) // did we login correctly?
                 return new Dictionary<string, object> {{"code", (long) LaunchResult.TokenInvalid}};
-            if ((int) (long) res["code"] != 0) // was there an error?
+            if ((int) (long) res["code"] != (int) LaunchResult.Success) // was there an error?
                 return new Dictionary<string, object> {{"code", (long) LaunchResult.TokenInvalid}};
             if (res.ContainsKey("permanentToken")) newToken = (string) res["permanentToken"];
             return res;
