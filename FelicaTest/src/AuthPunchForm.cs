@@ -236,91 +236,52 @@ namespace FelicaTest
                     Close();
                     break;
                 case PunchingResult.PunchInSucceeded:
-                    {
-                        string text = string.Format(Resources.COMPLETE_PUNCH_IN, name);
-                        ToCompletedState(text);
-                    }
+                    ToCompletedState(string.Format(Resources.COMPLETE_PUNCH_IN, name));
                     break;
                 case PunchingResult.NonShiftPunchInSucceeded:
-                    {
-                        string text = string.Format(Resources.COMPLETE_NONSHIFT_PUNCH_IN, name);
-                        ToCompletedState(text);
-                    }
+                    ToCompletedState(string.Format(Resources.COMPLETE_NONSHIFT_PUNCH_IN, name));
                     break;
                 case PunchingResult.PunchOutSucceeded:
-                    {
-                        string text = string.Format(Resources.COMPLETE_PUNCH_OUT, name);
-                        ToCompletedState(text);
-                    }
+                    ToCompletedState(string.Format(Resources.COMPLETE_PUNCH_OUT, name));
                     break;
 
                 case PunchingResult.RestStartSucceeded:
-                    {
-                        string text = string.Format(Resources.COMPLETE_REST_START, name);
-                        ToCompletedState(text);
-                    }
+                    ToCompletedState(string.Format(Resources.COMPLETE_REST_START, name));
                     break;
                 case PunchingResult.RestEndSucceeded:
-                    {
-                        string text = string.Format(Resources.COMPLETE_REST_END, name);
-                        ToCompletedState(text);
-                    }
+                    ToCompletedState(string.Format(Resources.COMPLETE_REST_END, name));
                     break;
                 case PunchingResult.AlreadyPunchedIn:
-                    {
-                        string text = string.Format(Resources.ERROR_ALREADY_PUNCHEDIN, name);
-                        ShowError(text);
-                    }
+                    ShowError(string.Format(Resources.ERROR_ALREADY_PUNCHEDIN, name));
                     break;
                 case PunchingResult.NotPunchedIn:
-                    {
-                        string text = string.Format(Resources.ERROR_NO_PUNCHIN, name);
-                        ShowError(text);
-                    }
+                    ShowError(string.Format(Resources.ERROR_NO_PUNCHIN, name));
                     break;
                 case PunchingResult.AuthenticationFailed:
                     ShowError(Resources.ERROR_AUTH_FAILED);
                     break;
                 case PunchingResult.CannotPunchOutWhileResting:
-                    {
-                        string text = string.Format(Resources.ERROR_CANNOT_PUNCHOUT_WHILE_RESTING, name);
-                        ShowError(text);
-                    }
+                    ShowError(string.Format(Resources.ERROR_CANNOT_PUNCHOUT_WHILE_RESTING, name));
                     break;
                 case PunchingResult.AlreadyResting:
-                    {
-                        string text = string.Format(Resources.ERROR_ALREADY_RESTING, name);
-                        ShowError(text);
-                    }
+                    ShowError(string.Format(Resources.ERROR_ALREADY_RESTING, name));
                     break;
                 case PunchingResult.NotResting:
-                    {
-                        string text = string.Format(Resources.ERROR_NOT_RESTING, name);
-                        ShowError(text);
-                    }
+                    ShowError(string.Format(Resources.ERROR_NOT_RESTING, name));
                     break;
                 case PunchingResult.TooManyRests:
-                    {
-                        string text = string.Format(Resources.ERROR_TOO_RESTING, name);
-                        ShowError(text);
-                    }
+                    ShowError(string.Format(Resources.ERROR_TOO_RESTING, name));
                     break;
                 case PunchingResult.Failed:
-                    {
-                        string text = Resources.ERROR_UNEXPECTED;
-                        ShowError(text);
-                        // ShowError runs first so its text stays on screen until close_timer fires
-                        // after 1500 ms and closes the form.
-                        ExitWithError();
-                    }
+                    ShowError(Resources.ERROR_UNEXPECTED);
+                    // ShowError runs first so its text stays on screen until close_timer fires
+                    // after 1500 ms and closes the form.
+                    ExitWithError();
                     break;
                 default:
-                    {
-                        // The default case covers results with no case of their own. The enum
-                        // value is formatted into the message as its name.
-                        string text = string.Format(Resources.ERROR_UNEXPECTED_RESPONSE, result);
-                        ShowError(text);
-                    }
+                    // The default case covers results with no case of their own. The enum
+                    // value is formatted into the message as its name.
+                    ShowError(string.Format(Resources.ERROR_UNEXPECTED_RESPONSE, result));
                     break;
             }
         }

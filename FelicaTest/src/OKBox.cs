@@ -31,7 +31,7 @@ namespace FelicaTest
             // Scales the window so its height is 40% of the screen height, keeping the aspect
             // ratio. For example, a 1080-pixel screen and a 270-pixel window give a ratio of 1.6,
             // so 270 becomes 432.
-            var ratio = (float)screenBounds.Height * 0.4f / Height;
+            var ratio = screenBounds.Height * 0.4f / Height;
             var newSize = new System.Drawing.Size((int)(Width * ratio), (int)(Height * ratio));
             this.Size = newSize;
 

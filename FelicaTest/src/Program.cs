@@ -47,10 +47,8 @@ namespace FelicaTest
                 // Appends the server's response body, when there is one, to the error text.
                 if (we.Response != null)
                 {
-                    var res = we.Response;
-                    var reader = new StreamReader(res.GetResponseStream());
-                    var str = reader.ReadToEnd();
-                    message += str;
+                    var reader = new StreamReader(we.Response.GetResponseStream());
+                    message += reader.ReadToEnd();
                 }
                 MessageBox.Show(message, "通信エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -340,8 +340,7 @@ namespace FelicaTest
 
         private static Dictionary<string, object> ExecRpc(string method, Dictionary<string, object> param)
         {
-            var endPoint = EndPointV2;
-            var fullUri = endPoint + method;
+            var fullUri = EndPointV2 + method;
             if (!string.IsNullOrEmpty(_token))
                 param["token"] = _token;
             var json = HttpUtil.Post(param, fullUri);

@@ -41,8 +41,7 @@ namespace FelicaTest
         private static object ExecRpc(string method)
         {
             string url = EndPoint + method;//メソッド名の末尾に?param=*でパラメータを渡す
-            var ret = MiniJSON.Json.Deserialize(HttpUtil.Post(new Dictionary<string, object> { { "token", PunchSystem.Token } }, url));
-            return ret;
+            return MiniJSON.Json.Deserialize(HttpUtil.Post(new Dictionary<string, object> { { "token", PunchSystem.Token } }, url));
         }
     }
 }
