@@ -67,8 +67,8 @@ namespace FelicaTest
             var jsonRaw = Json.Serialize(info.Select(i => new Dictionary<string, object>() {
                 { "path", i.Path }, { "url", i.URL }, { "md5", i.MD5 }
             }).Cast<object>().ToArray());
-            using (var writter = new StreamWriter(path)) {
-                writter.Write(jsonRaw);
+            using (var writer = new StreamWriter(path)) {
+                writer.Write(jsonRaw);
             }
         }
 

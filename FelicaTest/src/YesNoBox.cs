@@ -63,8 +63,8 @@ namespace FelicaTest
         /// </summary>
         private void AdjustWindowSize()
         {
-            const float ABT_FULL_SIZE_RATIO = 0.4f;
-            float ratio = Screen.FromControl(this).Bounds.Height * ABT_FULL_SIZE_RATIO / Height;
+            const float SCREEN_HEIGHT_RATIO = 0.4f;
+            float ratio = Screen.FromControl(this).Bounds.Height * SCREEN_HEIGHT_RATIO / Height;
             System.Drawing.Size newSize = new System.Drawing.Size((int)(Width * ratio), (int)(Height * ratio));
             Size = newSize;
             int ltx = Screen.FromControl(this).Bounds.Left + (Screen.FromControl(this).Bounds.Width - newSize.Width) / 2;
