@@ -10,7 +10,7 @@ using Xunit;
 public class PunchJobTests
 {
     [Fact]
-    public void J2_LoginAtStartTakesTheServersTokenAndRejectsWrongInput()
+    public void LoginAtStartTakesTheServersTokenAndRejectsWrongInput()
     {
         using (new StandIn())
         {
@@ -22,7 +22,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J3_PermanentLoginIsSavedAndLaterStartsLogInWithIt()
+    public void PermanentLoginIsSavedAndLaterStartsLogInWithIt()
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
         using (new StandIn())
@@ -47,7 +47,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J5_CardPunchesClockInRestsAndClockOut()
+    public void CardPunchesClockInRestsAndClockOut()
     {
         using (var env = new StandIn().LoggedIn())
         {
@@ -69,7 +69,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J6_PasswordPunchesByMailOrEmployeeId()
+    public void PasswordPunchesByMailOrEmployeeId()
     {
         using (new StandIn().LoggedIn())
         {
@@ -86,7 +86,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J7_OffShiftClockInIsConfirmedOnceThenForced()
+    public void OffShiftClockInIsConfirmedOnceThenForced()
     {
         using (new StandIn().LoggedIn())
         {
@@ -102,7 +102,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J8_TheChosenBranchIsSentWhenTheServerAsksForIt()
+    public void TheChosenBranchIsSentWhenTheServerAsksForIt()
     {
         using (var env = new StandIn().LoggedIn())
         {
@@ -133,7 +133,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J9_CardRegistrationFromTheListThenPunchWithTheNewCard()
+    public void CardRegistrationFromTheListThenPunchWithTheNewCard()
     {
         using (var env = new StandIn().LoggedIn())
         {
@@ -159,7 +159,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J9_NoToTheOverwriteQuestionGoesBackToThePasswordInput()
+    public void NoToTheOverwriteQuestionGoesBackToThePasswordInput()
     {
         using (new StandIn().LoggedIn())
         {
@@ -191,7 +191,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J9_AFailedRegistrationStaysInViewUntilItsCloseTimer()
+    public void AFailedRegistrationStaysInViewUntilItsCloseTimer()
     {
         DialogResult atError = DialogResult.Abort, result = DialogResult.Abort;
         StandIn.OnUiThread(() => {
@@ -223,7 +223,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J11_LogoutEndsTheSession()
+    public void LogoutEndsTheSession()
     {
         using (var env = new StandIn().LoggedIn())
         {
@@ -237,7 +237,7 @@ public class PunchJobTests
     }
 
     [Fact]
-    public void J12_RestFeatureFollowsTheLoginReplysBreakType()
+    public void RestFeatureFollowsTheLoginReplysBreakType()
     {
         using (new StandIn(StandIn.Seed.Replace(@"""break_type"": 1", @"""break_type"": 0")).LoggedIn())
             Assert.Equal(PunchSystemFeatures.None, PunchSystem.SupportedFeatures);

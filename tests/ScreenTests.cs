@@ -9,7 +9,7 @@ using Xunit;
 public class ScreenTests
 {
     [Fact]
-    public void J10_EveryTextIsInEachOfTheThreeLanguages()
+    public void EveryTextIsInEachOfTheThreeLanguages()
     {
         var names = typeof(Resources).GetProperties().Where(p => p.PropertyType == typeof(string)).Select(p => p.Name).ToList();
         var sets = new[] {"ja-JP", "en", "zh-CN"}.Select(c => {
@@ -24,7 +24,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J13_TheResultWindowClosesByItself()
+    public void TheResultWindowClosesByItself()
     {
         var shown = false;
         StandIn.OnUiThread(() => {

@@ -11,7 +11,7 @@ using Helper = UpdateHelper.UpdatePresenter;
 public class UpdateTests
 {
     [Fact]
-    public void J1_StartReachesTheServerAndNeedsNoUpdateAtItsOwnVersion()
+    public void StartReachesTheServerAndNeedsNoUpdateAtItsOwnVersion()
     {
         using (new StandIn())
         {
@@ -22,7 +22,7 @@ public class UpdateTests
     }
 
     [Fact]
-    public void J4_TheHelperInstallsTheReleaseThatTheKioskFetched()
+    public void TheHelperInstallsTheReleaseThatTheKioskFetched()
     {
         using (var env = new StandIn(StandIn.Seed.Replace(@"""latest"": ""1.0.0""", @"""latest"": ""1.0.1""")))
         {
